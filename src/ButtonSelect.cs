@@ -45,6 +45,7 @@ public class ButtonSelect : MonoBehaviour {
 					uic.isReady = true;
 					// The chosen index is stored directly as the team number.
 					uic.team = preItem;
+					PlayerPrefs.SetInt ("PlayerTeam" + uic.playerNumber + "P", preItem);
 				} else {
 					item [preItem].sprite = highlightedSprite [preItem];
 					uic.isReady = false;

@@ -34,9 +34,9 @@ public class GameController : MonoBehaviour {
 
 
     /// <summary>
-    /// Not a normalized quaternion; odd-indexed players spawn with this rotation.
+    /// Odd-indexed players spawn with this rotation, 180 degrees about z.
     /// </summary>
-    Quaternion rote = new Quaternion(0.0f, 0.0f, 180.0f, 1.0f);
+    Quaternion rote = new Quaternion(0.0f, 0.0f, 1.0f, 0.0f);
 
 	public GameObject countDown;
 
@@ -65,8 +65,9 @@ public class GameController : MonoBehaviour {
         survivedNum = playerNum;
         isDead = new bool[playerNum];
         sumOfTeam = 1;
-        // Default used when nobody has died yet.
+        // Defaults used when nobody has died yet, so a 2-player lookup names the other player.
         fourth = 3;
+        third = 2;
 
 		//プレイヤー生成
         for (int i = 0; i < playerNum; i++)
@@ -185,8 +186,8 @@ public class GameController : MonoBehaviour {
         } else if (player[0] == null && player[1] == null && player[2] == null && player[3] == null) {
             // The remaining two are placed 1st and 2nd in random order.
             int[] shuffle = Shuffle(OtherNumber(third,fourth)); //3位と4位を決める
-            PlayerPrefs.SetInt("RankOfPlayer" + shuffle[0].ToString(), 1);
-            PlayerPrefs.SetInt("RankOfPlayer" + shuffle[1].ToString(), 2);
+            PlayerPrefs.SetInt("RankOfPlayer" + (shuffle[0] + 1).ToString(), 1);
+            PlayerPrefs.SetInt("RankOfPlayer" + (shuffle[1] + 1).ToString(), 2);
             return true;
         }
         return false;
@@ -226,8 +227,6 @@ public class GameController : MonoBehaviour {
             return false;
         }
         if (survivedNum == 1) {
-            // Argument order must match one of the patterns in OtherNumber(a,b,c), or player 0 is
-            // returned.
             int winner = OtherNumber(i, fourth, third);
             PlayerPrefs.SetInt("WinnerTeam", player[winner].team);
             return true;
@@ -256,9 +255,12 @@ public class GameController : MonoBehaviour {
         return new int[] { 1, 2, 3 };
     }
     /// <summary>
-    /// Expects num1 below num2; any other order falls back to {1,2}.
+    /// The two numbers left besides num1 and num2, in either order.
     /// </summary>
     int[] OtherNumber(int num1,int num2) {
+        if (num1 > num2) {
+            return OtherNumber(num2, num1);
+        }
         if (num1 == 0 && num2 == 1)
         {
             return new int[] { 2, 3 };
@@ -287,17 +289,8 @@ public class GameController : MonoBehaviour {
         return new int[] { 1, 2 };
     }
     int OtherNumber(int a,int b,int c) {
-
-        if ((a == 0 && b == 1 && c == 2) || (a == 2 && b == 0 && c == 1) || (a == 1 && b == 2 && c == 0)) {
-            return 3;
-        } else if ((a == 0 && b == 1 && c == 3) || (a == 3 && b == 0 && c == 1) || (a == 1 && b == 3 && c == 0)) {
-            return 2;
-        } else if ((a == 0 && b == 2 && c == 3) || (a == 3 && b == 0 && c == 2) || (a == 2 && b == 3 && c == 0)) {
-            return 1;
-        } else if ((a == 1 && b == 2 && c == 3) || (a == 3 && b == 1 && c == 2) || (a == 2 && b == 3 && c == 1)) {
-            return 0;
-        }
-        return 0;
+        // The one left of 0 to 3, in any order.
+        return 6 - a - b - c;
     }
 
     int[] Shuffle(int[] a) {

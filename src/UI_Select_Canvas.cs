@@ -9,6 +9,7 @@ public class UI_Select_Canvas : MonoBehaviour {
 	public SelectMove sm_m;
 	public SelectMove sm_w;
 	public int team;
+	public int playerNumber;
 
 	// Use this for initialization
 	void Start () {
