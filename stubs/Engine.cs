@@ -15,8 +15,8 @@ namespace UnityEngine {
 	/// The host's part: one Step is one frame of 1/60 s.
 	/// </summary>
 	public static class Engine {
-		public const float dt = 1f / 60f;
-		public static int frame;
+		internal const float dt = 1f / 60f;
+		internal static int frame;
 		/// <summary>
 		/// The scene builders the host registers, by scene name.
 		/// </summary>

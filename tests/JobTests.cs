@@ -192,7 +192,7 @@ public class JobTests : Game {
 			Assert.Equal (0, a.x * b.x + a.y * b.y, 3);
 		}
 		Run (2 / 60f);
-		Vector2 v0 = debris [0], speed0 = GameObject.FindGameObjectsWithTag ("Bullet").First (b => b.name == "Debris(Clone)").GetComponent<Rigidbody2D> ().velocity;
+		Vector2 speed0 = GameObject.FindGameObjectsWithTag ("Bullet").First (b => b.name == "Debris(Clone)").GetComponent<Rigidbody2D> ().velocity;
 		Assert.Equal (4, System.Math.Sqrt (speed0.x * speed0.x + speed0.y * speed0.y), 3);
 	}
 
