@@ -1,10 +1,11 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class Barrier_Heal : MonoBehaviour {
 
 	public float secondPerHeal;
 	public GameObject effect;
-	float cnt;
+	Dictionary<GameObject, float> cnt = new Dictionary<GameObject, float> ();
 
 	// Use this for initialization
 	void Start () {
@@ -23,10 +24,11 @@ public class Barrier_Heal : MonoBehaviour {
 				return;
 			}
 
-			cnt++;
+			// Each tank has its own count.
+			cnt [col.gameObject] = (cnt.ContainsKey (col.gameObject) ? cnt [col.gameObject] : 0) + 1;
 			// Float division: with secondPerHeal 2, heals happen at counts 120, 240 and so on,
 			// when cnt/60 is an exact multiple.
-			if (cnt / 60 % secondPerHeal == 0) {
+			if (cnt [col.gameObject] / 60 % secondPerHeal == 0) {
 				Instantiate (effect, col.gameObject.transform.position, Quaternion.identity);
 				col.GetComponent<TankController> ().hp++;
 			}

@@ -70,7 +70,7 @@ public class BombBullet : MonoBehaviour {
 
 		//四方向
 		for (int i = 0; i < 4; i++) {
-			Vector3 setPos = gameObject.transform.position + new Vector3 (0.2f * Mathf.Cos ((i*90) * Mathf.Deg2Rad), 0.2f * Mathf.Sin ((i*90) * Mathf.Deg2Rad), 0);
+			Vector3 setPos = gameObject.transform.position + new Vector3 (0.2f * Mathf.Cos ((z+i*90) * Mathf.Deg2Rad), 0.2f * Mathf.Sin ((z+i*90) * Mathf.Deg2Rad), 0);
 			debris[i] = Instantiate (bullet, setPos, Quaternion.identity);
 			// Debris are 90 degrees apart, and DebrisBullet turns this rotation into its velocity.
 			debris [i].transform.rotation = Quaternion.Euler (0, 0,z+i*90);

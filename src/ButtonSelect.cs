@@ -36,9 +36,9 @@ public class ButtonSelect : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		for (int i = 0; i < item.Length; i++) {
-			// Only the highlighted item reacts; canPush stops a held button from toggling again
-			// every frame.
-			if (Input.GetButton (inputFire)&& preItem == i && canPush) {
+			// Only the highlighted item reacts, once per press; canPush ignores a press within
+			// 0.2 s of the last move or press.
+			if (Input.GetButtonDown (inputFire)&& preItem == i && canPush) {
 				canPush = false;
 				if (!uic.isReady) {
 					item [i].sprite = pressedSprite [i];
@@ -79,7 +79,7 @@ public class ButtonSelect : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A 0.2 second lockout shared by fire and movement sets the repeat rate.
+	/// A 0.2 second lockout shared by fire and movement sets the repeat rate of a held stick.
 	/// </summary>
 	IEnumerator WaitPush(){
 		yield return new WaitForSeconds (0.2f);

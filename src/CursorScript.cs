@@ -13,6 +13,8 @@ public class CursorScript : MonoBehaviour {
 
 	float x;
 	float y;
+	bool pushed;
+	bool click;
 
 
 	// Use this for initialization
@@ -31,12 +33,21 @@ public class CursorScript : MonoBehaviour {
 		// Keeps the cursor inside MinScreen and MaxScreen and fixes z at 0.
 		transform.position = new Vector3(Mathf.Clamp(transform.position.x,MinScreen.x,MaxScreen.x),Mathf.Clamp(transform.position.y,MinScreen.y,MaxScreen.y),0);
 
+		// A press is read here, once per frame, and kept for the next physics step.
+		if (Input.GetButtonDown ("Fire1_"+P.ToString())) {
+			pushed = true;
+		}
+	}
+
+	void FixedUpdate () {
+		click = pushed;
+		pushed = false;
 	}
 
 	void OnTriggerStay2D (Collider2D other){
 		// Anything it overlaps must have a Button; fire clicks it once per press.
 		other.GetComponent<Button>().Select ();
-		if (Input.GetButtonDown ("Fire1_"+P.ToString())) {
+		if (click) {
 			other.GetComponent<Button> ().onClick.Invoke ();
 		}
 	}

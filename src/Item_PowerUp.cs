@@ -20,6 +20,7 @@ public class Item_PowerUp : MonoBehaviour {
 	public float time;
 
 	GameObject Sprite;
+	BulletController bc;
 
 	// Use this for initialization
 	void Start () {
@@ -33,9 +34,10 @@ public class Item_PowerUp : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D col){
 		if (col.gameObject.tag == "Player") {
-			// The pickup is hidden at once, but the object stays alive so the coroutine can
-			// restore the stats.
+			// The pickup is hidden and stops taking touches at once, but the object stays alive
+			// until the buff ends.
 			Destroy (Sprite);
+			GetComponent<Collider2D> ().enabled = false;
 			StartCoroutine (PowerUp (col.GetComponent<TankController>()));
 		}
 	}
@@ -43,13 +45,7 @@ public class Item_PowerUp : MonoBehaviour {
 	IEnumerator PowerUp(TankController player){
 		// Changes the shared prefab, so every bullet fired afterwards, by anyone with that weapon,
 		// is affected.
-		BulletController bc = player.GetComponent<TankController> ().bullet.GetComponent<BulletController> ();
-
-		//元データ
-		int attackTemp = bc.attack;
-		float rangeTemp = bc.range;
-		float intervalTemp = bc.interval;
-		float speedTemp = bc.speed;
+		bc = player.GetComponent<TankController> ().bullet.GetComponent<BulletController> ();
 
 		//強化後
 		bc.attack += attack;
@@ -60,12 +56,20 @@ public class Item_PowerUp : MonoBehaviour {
 
 		yield return new WaitForSeconds (time);
 
-		//リセット
-		bc.attack = attackTemp;
-		bc.range = rangeTemp;
-		bc.interval = intervalTemp;
-		bc.speed = speedTemp;
-
 		Destroy (gameObject);
+	}
+
+	/// <summary>
+	/// Takes back this item's own change, also when the scene ends before time is up, so that
+	/// overlapping buffs leave the prefab as it was.
+	/// </summary>
+	void OnDestroy () {
+		//リセット
+		if (bc != null) {
+			bc.attack -= attack;
+			bc.range -= range;
+			bc.interval += interval;
+			bc.speed -= speed;
+		}
 	}
 }

@@ -35,9 +35,9 @@ public class UI_ItemSelect : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Fire is checked before the ready lock, so a readied player can still toggle ready or
-		// cancel.
-		if (Input.GetButton (inputFire)) {
+		// Fire is checked once per press, before the ready lock, so a readied player can still
+		// toggle ready or cancel.
+		if (Input.GetButtonDown (inputFire)) {
 			if (preItem == 2) {
 				readyButton.onClick.Invoke ();
 			} else if (preItem == 3) {

@@ -13,8 +13,8 @@ public class UI_isFocused : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Only player 1's fire button activates the selected button, every frame it is held.
-		if (EventSystem.current.currentSelectedGameObject == this.gameObject && Input.GetButton ("Fire1_1")) {
+		// Only player 1's fire button activates the selected button, once per press.
+		if (EventSystem.current.currentSelectedGameObject == this.gameObject && Input.GetButtonDown ("Fire1_1")) {
 			button.onClick.Invoke ();
 		}
 	}

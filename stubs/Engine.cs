@@ -77,6 +77,7 @@ namespace UnityEngine {
 
 		public static void Step () {
 			frame++;
+			Each ("FixedUpdate");
 			Physics ();
 			for (int i = 0; i < scripts.Count; i++) {
 				if (scripts [i].go.Live && !scripts [i].started) {
@@ -104,7 +105,7 @@ namespace UnityEngine {
 				sceneName = pendingScene;
 				pendingScene = null;
 				foreach (GameObject go in objects.Where (o => !o.transform.root.gameObject.keep)) {
-					go.dead = true;
+					Kill (go);
 				}
 				Action build;
 				if (scenes.TryGetValue (sceneName, out build)) {
@@ -120,6 +121,7 @@ namespace UnityEngine {
 		}
 
 		static void Kill (GameObject go) {
+			Message (go, "OnDestroy", null);
 			go.dead = true;
 			foreach (Transform child in go.transform.children) {
 				Kill (child.gameObject);
@@ -177,8 +179,8 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Moves the bodies, then sends trigger and collision messages for the pairs that overlap
-		/// where at least one object has a Rigidbody2D.
+		/// Moves the bodies, then sends trigger and collision messages for the pairs of enabled colliders
+		/// that overlap where at least one object has a Rigidbody2D.
 		/// </summary>
 		static void Physics () {
 			List<GameObject> live = objects.Where (o => o.Live).ToList ();
@@ -193,7 +195,7 @@ namespace UnityEngine {
 					go.transform.Rotate (0, 0, rb.angularVelocity * dt);
 				}
 			}
-			List<Collider2D> colliders = live.SelectMany (o => o.components.OfType<Collider2D> ()).ToList ();
+			List<Collider2D> colliders = live.SelectMany (o => o.components.OfType<Collider2D> ()).Where (c => c.enabled).ToList ();
 			var now = new HashSet<Tuple<Collider2D, Collider2D>> ();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {

@@ -430,6 +430,7 @@ namespace UnityEngine {
 
 	public class Collider2D : Component {
 		public bool isTrigger;
+		public bool enabled = true;
 	}
 
 	public class CircleCollider2D : Collider2D {

@@ -76,6 +76,10 @@ public class JobTests : Game {
 		Press ("Fire1_2");
 		Assert.False (panel.uic.isReady);
 		Assert.True (ok.cancelSE.isPlaying);
+		Input.Set ("Fire1_2", 1);
+		Run (0.3f);
+		Input.Set ("Fire1_2", 0);
+		Assert.True (panel.uic.isReady);
 		for (int i = 0; i < 3; i++) {
 			Press ("Vertical_1", -1);
 		}
@@ -275,6 +279,10 @@ public class JobTests : Game {
 		Run (5);
 		Assert.True (first.gameObject.activeSelf);
 		Assert.False (first.another.gameObject.activeSelf);
+		p1.hp = p2.hp = 10;
+		p2.transform.position = p1.transform.position;
+		Run (2.05f);
+		Assert.Equal (new [] { 8, 8 }, new [] { p1.hp, p2.hp });
 	}
 
 	[Fact]
@@ -315,9 +323,25 @@ public class JobTests : Game {
 		Run (1 / 30f);
 		BulletController bullet = gc.player [0].bullet.GetComponent<BulletController> ();
 		Assert.Equal (new [] { 3, 2, 0.2f, 8 }, new [] { bullet.attack, bullet.range, bullet.interval, bullet.speed }.Select (v => (float)System.Math.Round (v, 3)));
+		item.transform.position = gc.player [1].transform.position;
+		Run (1 / 30f);
+		Assert.Equal (3, bullet.attack);
 		Run (5);
 		Assert.Equal (new [] { 2, 1.5f, 0.3f, 6 }, new [] { bullet.attack, bullet.range, bullet.interval, bullet.speed }.Select (v => (float)System.Math.Round (v, 3)));
 		Assert.True (item == null);
+		item = GameObject.Find ("Item_PowerUp(Clone)");
+		item.name = "Taken";
+		item.transform.position = gc.player [0].transform.position;
+		Run (4.9f);
+		GameObject.Find ("Item_PowerUp(Clone)").transform.position = gc.player [1].transform.position;
+		Run (1 / 30f);
+		Assert.Equal (4, bullet.attack);
+		Run (5.2f);
+		Assert.Equal (new [] { 2, 1.5f, 0.3f, 6 }, new [] { bullet.attack, bullet.range, bullet.interval, bullet.speed }.Select (v => (float)System.Math.Round (v, 3)));
+		GameObject.Find ("Item_PowerUp(Clone)").transform.position = gc.player [0].transform.position;
+		Run (1 / 30f);
+		Load ("Title");
+		Assert.Equal (2, bullet.attack);
 	}
 
 	[Fact]
