@@ -66,14 +66,14 @@ public class BombBullet : MonoBehaviour {
 		GameObject[] debris = new GameObject[4];
 
 		// A random base angle of 0 to 89 rotates the whole four-way pattern each time.
-		float z = Random.Range (0, 90);
+		float baseAngle = Random.Range (0, 90);
 
 		//四方向
 		for (int i = 0; i < 4; i++) {
-			Vector3 setPos = gameObject.transform.position + new Vector3 (0.2f * Mathf.Cos ((z+i*90) * Mathf.Deg2Rad), 0.2f * Mathf.Sin ((z+i*90) * Mathf.Deg2Rad), 0);
+			Vector3 setPos = gameObject.transform.position + new Vector3 (0.2f * Mathf.Cos ((baseAngle+i*90) * Mathf.Deg2Rad), 0.2f * Mathf.Sin ((baseAngle+i*90) * Mathf.Deg2Rad), 0);
 			debris[i] = Instantiate (bullet, setPos, Quaternion.identity);
 			// Debris are 90 degrees apart, and DebrisBullet turns this rotation into its velocity.
-			debris [i].transform.rotation = Quaternion.Euler (0, 0,z+i*90);
+			debris [i].transform.rotation = Quaternion.Euler (0, 0,baseAngle+i*90);
 		}
 	}
 }

@@ -36,7 +36,7 @@ public class GameController : MonoBehaviour {
     /// <summary>
     /// Odd-indexed players spawn with this rotation, 180 degrees about z.
     /// </summary>
-    Quaternion rote = new Quaternion(0.0f, 0.0f, 1.0f, 0.0f);
+    Quaternion halfTurn = new Quaternion(0.0f, 0.0f, 1.0f, 0.0f);
 
 	public GameObject countDown;
 
@@ -54,7 +54,7 @@ public class GameController : MonoBehaviour {
     /// <summary>
     /// Per player, stops a death from being ranked twice.
     /// </summary>
-    bool[] notloop = new bool[4];
+    bool[] isRanked = new bool[4];
 
 
 
@@ -74,7 +74,7 @@ public class GameController : MonoBehaviour {
         {
             // Saved keys follow "PlayerMachine1P", indexing machinePrefab.
             machine[i] = machinePrefab[PlayerPrefs.GetInt("PlayerMachine" + (i + 1).ToString() + "P")];
-            player[i] = (Instantiate(machine[i], playerPosition[i], (i % 2) == 0 ? Quaternion.identity : rote)).GetComponent<TankController>();
+            player[i] = (Instantiate(machine[i], playerPosition[i], (i % 2) == 0 ? Quaternion.identity : halfTurn)).GetComponent<TankController>();
             player[i].playerNumber = i + 1;
             player[i].gc = this;
             // The bullet prefab is assigned directly, so PowerUp changes to it apply to that
@@ -153,9 +153,9 @@ public class GameController : MonoBehaviour {
 
             // A newly dead player gets a rank equal to the survivors before the death, so the
             // first of four to die is 4th.
-            if (isDead[i]&&!notloop[i]) {
+            if (isDead[i]&&!isRanked[i]) {
                 PlayerPrefs.SetInt("RankOfPlayer" + (i + 1).ToString(), survivedNum);
-                notloop[i] = true;
+                isRanked[i] = true;
                 survivedNum--;
 
                 // Records who finished 4th and 3rd for working out the remaining players.
