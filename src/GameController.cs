@@ -79,11 +79,11 @@ public class GameController : MonoBehaviour {
             player[i].gc = this;
             // The bullet prefab is assigned directly, so PowerUp changes to it apply to that
             // prefab.
-            player[i].GetComponent<TankController>().bullet = weaponPrefab[PlayerPrefs.GetInt("PlayerWeapon" + (i + 1).ToString() + "P")];
+            player[i].bullet = weaponPrefab[PlayerPrefs.GetInt("PlayerWeapon" + (i + 1).ToString() + "P")];
         }
 
 		//下UI
-        GameObject lc = (GameObject)Instantiate(lowerCanvas[playerNum - 2]); //2Pは[0]、3Pは[1]、4Pは[2]のLowerCanvasが適用される
+        GameObject lc = Instantiate(lowerCanvas[playerNum - 2]); //2Pは[0]、3Pは[1]、4Pは[2]のLowerCanvasが適用される
         lc.transform.SetParent(canvas.transform, false);
 
         for (int i = 0; i < playerNum; i++)

@@ -45,7 +45,7 @@ public class Item_PowerUp : MonoBehaviour {
 	IEnumerator PowerUp(TankController player){
 		// Changes the shared prefab, so every bullet fired afterwards, by anyone with that weapon,
 		// is affected.
-		bc = player.GetComponent<TankController> ().bullet.GetComponent<BulletController> ();
+		bc = player.bullet.GetComponent<BulletController> ();
 
 		//強化後
 		bc.attack += attack;

@@ -152,7 +152,7 @@ public class TankController : MonoBehaviour {
 		for (int i = 0; i < magazine; i++) {
 			// Each round takes an equal share of the total time, e.g. timeReload 3 with magazine 6
 			// adds one round every 0.5 s.
-			yield return new WaitForSeconds ((float)timeReload / (float)magazine);
+			yield return new WaitForSeconds ((float)timeReload / magazine);
 			nob++;
 		}
 		isReload = false;

@@ -24,7 +24,6 @@ public class UI_BulletUI : MonoBehaviour {
 		for (int i = 0; i < player.magazine; i++) {
 			bullet_obj [i] = Instantiate (bullet);
 			bullet_obj [i].transform.parent = this.transform;
-			float hl = this.GetComponent <RectTransform> ().sizeDelta.x;
 			bullet_obj [i].transform.localPosition = new Vector2 (i * 40, 0);
 			bullet_image [i] = bullet_obj [i].GetComponent <Image> ();
 		}
