@@ -41,7 +41,7 @@ public class BombBullet : MonoBehaviour {
 
 		// Adds 90 degrees so rot_z 0 fires along +y; for example z 90 gives rot pi, moving toward
 		// -x.
-		float rot = 2 * Mathf.PI * (z/360.0f) + Mathf.PI / 2;
+		float rot = z * Mathf.Deg2Rad + Mathf.PI / 2;
 		GetComponent<Rigidbody2D> ().velocity = new Vector2 (speed*Mathf.Cos(rot),speed*Mathf.Sin (rot));
 
 		isShot = true;

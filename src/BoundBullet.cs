@@ -24,7 +24,7 @@ public class BoundBullet : MonoBehaviour {
 			return;
 		}
 
-		float rot = 2 * Mathf.PI * (z/360.0f) + Mathf.PI / 2;
+		float rot = z * Mathf.Deg2Rad + Mathf.PI / 2;
 		GetComponent<Rigidbody2D> ().velocity = new Vector2 (speed*Mathf.Cos(rot),speed*Mathf.Sin (rot));
 
 		isShot = true;

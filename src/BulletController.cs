@@ -36,7 +36,7 @@ public class BulletController : MonoBehaviour {
 		//正規化
 		Vector2 linearVelocity = new Vector2(x, y).normalized;
 
-		float z = Mathf.Atan2(linearVelocity.y, linearVelocity.x) * 180.0f / Mathf.PI;
+		float z = Mathf.Atan2(linearVelocity.y, linearVelocity.x) * Mathf.Rad2Deg;
 
 		// Atan2 already returns between -180 and 180, so these wraps never change z.
 		if (z > 180) {

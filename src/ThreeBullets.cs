@@ -18,7 +18,7 @@ public class ThreeBullets : MonoBehaviour {
 		speed = this.GetComponent<BulletController> ().speed;
 		z = this.GetComponent<BulletController> ().rot_z;
 		// Degrees to radians, e.g. z = 90 gives π/2.
-		float rad_z = 2f * Mathf.PI * (z / 360f);
+		float rad_z = z * Mathf.Deg2Rad;
 		Vector3 dis = new Vector3 (0.3f * Mathf.Cos (rad_z), 0.3f * Mathf.Sin (rad_z));
 		GameObject bullet1 = Instantiate (bullet, transform.position - dis, Quaternion.identity);
 		bullet1.GetComponent <BulletController> ().rot_z = z;
@@ -34,7 +34,7 @@ public class ThreeBullets : MonoBehaviour {
 		if (isShot)
 			return;
 		// Adds 90 degrees, so a rotation of 0 flies along +y.
-		float rad_z = 2f * Mathf.PI * (z / 360f) + Mathf.PI / 2f;
+		float rad_z = z * Mathf.Deg2Rad + Mathf.PI / 2f;
 		GetComponent<Rigidbody2D>().velocity = new Vector2(speed * Mathf.Cos(rad_z),speed * Mathf.Sin (rad_z));
 		isShot = true;
 	}
