@@ -9,7 +9,7 @@ using Xunit;
 public class JobTests : Game {
 
 	[Fact]
-	public void Job01_TitleSpinsTheLogoKeepsTheMusicAndStarts () {
+	public void TitleSpinsTheLogoKeepsTheMusicAndStarts () {
 		Load ("Title");
 		Run (0.5f);
 		Rigidbody2D logo = GameObject.Find ("Logo").GetComponent<Rigidbody2D> ();
@@ -33,7 +33,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job02_TeamPickerMovesReadiesAndSavesTheTeam () {
+	public void TeamPickerMovesReadiesAndSavesTheTeam () {
 		Load ("TeamSelect");
 		ButtonSelect picker = GameObject.Find ("TeamPicker2").GetComponent<ButtonSelect> ();
 		Press ("Vertical_2", -1);
@@ -50,7 +50,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job03_SelectStepsMachineAndWeaponAndTogglesReady () {
+	public void SelectStepsMachineAndWeaponAndTogglesReady () {
 		Load ("Select");
 		UI_ItemSelect panel = GameObject.Find ("SelectPanel2").GetComponent<UI_ItemSelect> ();
 		Image machineRow = panel.uic.sm_m.GetComponent<Image> ();
@@ -88,7 +88,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job04_CursorClicksAStageButton () {
+	public void CursorClicksAStageButton () {
 		Load ("StageSelect");
 		Image thumbnail = GameObject.Find ("Thumbnail").GetComponent<Image> ();
 		Image stageName = GameObject.Find ("StageNameImage").GetComponent<Image> ();
@@ -105,7 +105,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job05_MatchSpawnsTheSavedChoicesAndWaitsForTheCountdown () {
+	public void MatchSpawnsTheSavedChoicesAndWaitsForTheCountdown () {
 		PlayerPrefs.SetInt ("PlayerNumber", 4);
 		PlayerPrefs.SetInt ("PlayerMachine2P", 1);
 		PlayerPrefs.SetInt ("PlayerWeapon4P", 3);
@@ -128,7 +128,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job06_TanksDriveSpeedUpAndTurn () {
+	public void TanksDriveSpeedUpAndTurn () {
 		GameController gc = Match (2);
 		Vector3 start1 = gc.player [0].transform.position, start2 = gc.player [1].transform.position;
 		Input.Set ("Vertical_2", 1);
@@ -142,7 +142,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job07_FireEmptiesTheMagazineThenRefillsOneRoundAtATime () {
+	public void FireEmptiesTheMagazineThenRefillsOneRoundAtATime () {
 		GameController gc = Match (2);
 		TankController p1 = gc.player [0];
 		Input.Set ("Fire1_1", 1);
@@ -166,7 +166,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job08_EachWeaponFliesItsWay () {
+	public void EachWeaponFliesItsWay () {
 		for (int i = 0; i < 4; i++) {
 			PlayerPrefs.SetInt ("PlayerWeapon" + (i + 1) + "P", i);
 		}
@@ -201,7 +201,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job09_BulletsTakeHpOrEnduranceAndTheTankExplodes () {
+	public void BulletsTakeHpOrEnduranceAndTheTankExplodes () {
 		GameController gc = Match (2);
 		TankController p2 = gc.player [1];
 		Input.Set ("Fire1_1", 1);
@@ -228,7 +228,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job10_TheLastSurvivorRanksFirstAndResultsLoad () {
+	public void TheLastSurvivorRanksFirstAndResultsLoad () {
 		GameController gc = Match (2, 1, 0);
 		gc.player [1].hp = 0;
 		Run (0.1f);
@@ -243,7 +243,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job11_WallsShowHitsAndABreakableWallShakesThenBreaks () {
+	public void WallsShowHitsAndABreakableWallShakesThenBreaks () {
 		GameController gc = Match (2);
 		GameObject wall = GameObject.Find ("Barrier_Breakable");
 		Input.Set ("Fire1_1", 1);
@@ -262,7 +262,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job12_AreasDamageHealAndTakeTurns () {
+	public void AreasDamageHealAndTakeTurns () {
 		GameController gc = Match (2);
 		TankController p1 = gc.player [0], p2 = gc.player [1];
 		p1.transform.position = GameObject.Find ("Barrier_DamageArea").transform.position;
@@ -286,7 +286,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job13_TheConveyorPushesOnceInPlayAndTheWarpMovesBullets () {
+	public void TheConveyorPushesOnceInPlayAndTheWarpMovesBullets () {
 		PlayerPrefs.SetInt ("PlayerNumber", 2);
 		Load ("Stage1");
 		Run (0.1f);
@@ -308,7 +308,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job14_ItemsSpawnLeaveBarriersAndPowerUpForAWhile () {
+	public void ItemsSpawnLeaveBarriersAndPowerUpForAWhile () {
 		GameController gc = Match (2);
 		Run (1.5f);
 		GameObject item = GameObject.Find ("Item_PowerUp(Clone)");
@@ -345,7 +345,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job15_TheHudFollowsHpTeamAndRounds () {
+	public void TheHudFollowsHpTeamAndRounds () {
 		PlayerPrefs.SetInt ("isTeam", 1);
 		GameController gc = Match (2, 1, 2);
 		TankController p1 = gc.player [0];
@@ -372,7 +372,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job16_TheTrailFliesAndEnds () {
+	public void TheTrailFliesAndEnds () {
 		PlayerPrefs.SetInt ("PlayerNumber", 2);
 		Load ("Stage1");
 		GameObject trail = GameObject.Find ("Trail");
